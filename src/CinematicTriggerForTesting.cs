@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class CinematicTriggerForTesting : MonoBehaviour
+{
+    public TestCinematicHelperType testCinematicHelperType;
+	
+    void OnTriggerEnter(Collider other)
+    {
+		if (other.tag == "Player")
+        {
+            switch (testCinematicHelperType)
+            {
+                case TestCinematicHelperType.Intro:
+                    GameManager.instance.cinematicTrigger.name = "Intro";
+                    GameManager.instance.cinematicTrigger.PlayCinematic();
+
+                    var bc = GetComponent<BoxCollider>();
+                    bc.isTrigger = false;
+                    break;
+                case TestCinematicHelperType.Picture:
+                    break;
+                default:
+                    break;
+            }
+
+        }
+    }
+}

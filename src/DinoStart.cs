@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DinoStart : MonoBehaviour
+{
+    void OnTriggerEnter(Collider other)
+    {
+        if (other.tag == "Player")
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Designates the ad types of native ads.
+    /// </summary>
+    public enum NativeAdType
+    {   
+        // Enables Custom templates.
+        CustomTemplate
+    }
+}
