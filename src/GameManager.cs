@@ -1,6 +1,136 @@
+using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+
+/// <summary>
+/// The scene's hub: holds the managers, the player and its cameras, and runs restarts, alarms,
+/// the enemy's spawn and the item in the player's hand. Other scripts reach it through instance,
+/// set in Awake, so it must wake before them.
+/// </summary>
+public class GameManager : MonoBehaviour
+{
+    public static GameManager instance;
+
+    public NewAllModels newAllModels;
+    public GUIManager guiManager;
+    public GameObject player;
+    public Camera myCamera;
+    public Camera itemCamera;
+    /// <summary>
+    /// true while the player is controlled, false while the RC car is.
+    /// </summary>
+    public bool playerOrRc = true;
+    public bool gameIsRuning;
+    public CinematicTrigger cinematicTrigger;
+    public bool listenLastMessage;
+    public int leftLives;
+    /// <summary>
+    /// The scene's enemy, inactive until SpawnClown.
+    /// </summary>
+    public BotClown clown;
+    /// <summary>
+    /// The item in the player's hand, or null.
+    /// </summary>
+    public InteractableItem currentItem;
+
+    public delegate void OnRestartCounterChanged();
+    public event OnRestartCounterChanged onRestartCounterChanged;
+    private int restartCounter;
+    private Vector3 startPosition;
+    private Quaternion startRotation;
+
+    private void Awake()
+    {
+        instance = this;
+    }
+
+    private void Start()
+    {
+        gameIsRuning = true;
+        startPosition = player.transform.position;
+        startRotation = player.transform.rotation;
+        StartCoroutine("RecordStartZones");
+    }
+
+    /// <summary>
+    /// The zones the player starts in report their trigger contacts in the first frame, so they
+    /// are recorded after it.
+    /// </summary>
+    IEnumerator RecordStartZones()
+    {
+        yield return null;
+        newAllModels.InitialPlayerPosition();
+    }
+
+    /// <summary>
+    /// Counts the restart, so listeners reset themselves, restores the start zones and puts the
+    /// player back where it started.
+    /// </summary>
+    public void RestartPlayer()
+    {
+        restartCounter++;
+        if (onRestartCounterChanged != null)
+        {
+            onRestartCounterChanged();
+        }
+        newAllModels.RestartPlayer();
+        player.transform.SetPositionAndRotation(startPosition, startRotation);
+    }
+
+    /// <summary>
+    /// The scene's Sektor whose rooms hold room, or null.
+    /// </summary>
+    public Sektor GetSektorForRoom(Room room)
+    {
+        foreach (Sektor sektor in FindObjectsOfType<Sektor>())
+        {
+            if (sektor.rooms.Contains(room))
+            {
+                return sektor;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Sends the spawned clown to alertObject. Before the spawn the alarm is only logged.
+    /// </summary>
+    public void MustComeAlertMe(Sektor sektor, GameObject alertObject)
+    {
+        if (clown != null && clown.gameObject.activeInHierarchy)
+        {
+            clown.Alarm(sektor, alertObject);
+        }
+        else
+        {
+            Debug.Log("Alarm with no clown spawned: " + alertObject.name);
+        }
+    }
+
+    public void SpawnClown()
+    {
+        clown.gameObject.SetActive(true);
+    }
+
+    /// <summary>
+    /// Throws the item in hand along the camera's view with force. With nothing in hand nothing
+    /// happens.
+    /// </summary>
+    public void DropCurrentItem(float force)
+    {
+        if (currentItem == null)
+        {
+            return;
+        }
+        currentItem.transform.parent = null;
+        Rigidbody body = currentItem.GetComponent<Rigidbody>();
+        body.isKinematic = false;
+        body.useGravity = true;
+        body.AddForce(myCamera.transform.forward * force);
+        currentItem = null;
+    }
+}
 
 public enum InteractableItemType
 {

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Named by BotInterface only; nothing here uses a member of it.
+/// </summary>
+public class Connector : MonoBehaviour
+{
+}
