@@ -39,6 +39,8 @@ public class CinematicTrigger : MonoBehaviour
             case CinematicType.picture:
                 if (!PlayerPrefs.HasKey("ClownCinematicWatched"))
                 {
+                    HideHudAndPlayer();
+                    cinematicParent.transform.Find(cinematicName).GetComponent<PictureCinematic_v2>().StartMe();
                 }
                 break;
             default:
@@ -46,8 +48,29 @@ public class CinematicTrigger : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Plays the director named cinematicName under CinematicContainer with the HUD and the
+    /// player hidden; TurnCinematicOff brings them back when it stops.
+    /// </summary>
     public void PlayCinematic()
     {
+        director = cinematicParent.transform.Find(cinematicName).GetComponent<PlayableDirector>();
+        director.stopped -= DirectorStopped;
+        director.stopped += DirectorStopped;
+        HideHudAndPlayer();
+        director.gameObject.SetActive(true);
+        director.Play();
+    }
+
+    void DirectorStopped(PlayableDirector stoppedDirector)
+    {
+        TurnCinematicOff();
+    }
+
+    void HideHudAndPlayer()
+    {
+        GUIManager.instance.pnlHud.gameObject.SetActive(false);
+        GameManager.instance.player.SetActive(false);
     }
 
     void TurnCinematicOff()

@@ -11,7 +11,7 @@ public class CinematicTriggerForTesting : MonoBehaviour
             switch (testCinematicHelperType)
             {
                 case TestCinematicHelperType.Intro:
-                    GameManager.instance.cinematicTrigger.name = "Intro";
+                    GameManager.instance.cinematicTrigger.cinematicName = "Intro";
                     GameManager.instance.cinematicTrigger.PlayCinematic();
 
                     var bc = GetComponent<BoxCollider>();

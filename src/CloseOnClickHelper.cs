@@ -21,6 +21,7 @@ public class CloseOnClickHelper : MonoBehaviour, IPointerDownHandler
         if (!isClicked)
         {
             GUIManager.instance.FadeInOut(false, string.Empty);
+            objectToClose.SetActive(false);
             isClicked = true;
         }
     }

@@ -12,6 +12,7 @@ public class Cunj : MonoBehaviour
     {
         defaultPosition = transform.parent.position;
         defaultRotation = transform.parent.rotation;
+        GameManager.instance.onRestartCounterChanged += resetMe;
     }
 
     void OnTriggerEnter(Collider other)

@@ -6,6 +6,7 @@ public class DinoStart : MonoBehaviour
     {
         if (other.tag == "Player")
         {
+            GameManager.instance.SpawnClown();
         }
     }
 }

@@ -18,6 +18,7 @@ public class NewTriggObject : MonoBehaviour
         if (!allHasMyReference.Contains(one))
         {
             allHasMyReference.Add(one);
+            one.onPlayerChange += PlayerChanged;
         }
     }
 
