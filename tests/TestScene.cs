@@ -77,9 +77,16 @@ public class TestScene
         return Add<NewTriggObject>(name).gameObject;
     }
 
+    /// <summary>
+    /// Activates the scene; its objects then stand at the root, as a scene file's do.
+    /// </summary>
     public void Activate()
     {
         root.SetActive(true);
+        while (root.transform.childCount > 0)
+        {
+            root.transform.GetChild(0).parent = null;
+        }
     }
 
     /// <summary>
