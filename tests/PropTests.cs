@@ -50,22 +50,14 @@ public class PropTests
     }
 
     [Fact]
-    public void TelephonePressPlaysTheFirstMessageAndTurnsTheLightOff()
-    {
-        Telephone phone = Phone();
-        phone.PlaySecretary();
-        Assert.Equal("m0", s.audio.telephoneSource.clip.name);
-        Assert.False(phone.transform.GetChild(0).GetComponent<MeshRenderer>().enabled);
-        Assert.True(s.game.listenLastMessage);
-    }
-
-    [Fact]
-    public void TelephoneCyclesFourMessagesOnlyWhenLit()
+    public void TelephonePlaysTheNextOfFourMessagesOnlyWhenLit()
     {
         Telephone phone = Phone();
         foreach (string clip in new[] { "m0", "m1", "m2", "m3", "m0" })
         {
             phone.PlaySecretary();
+            Assert.False(phone.transform.GetChild(0).GetComponent<MeshRenderer>().enabled);
+            Assert.True(s.game.listenLastMessage);
             s.audio.telephoneSource.Stop();
             phone.PlaySecretary();
             Assert.False(s.audio.telephoneSource.isPlaying);
