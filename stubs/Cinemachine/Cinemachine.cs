@@ -1,13 +1,9 @@
 // Stand-in for the Cinemachine package, so the game's scripts compile and run without it.
 // This is not the package's code: only the types named by the interfaces in src/Cinemachine.
-using UnityEngine;
-
 namespace Cinemachine
 {
     public struct CameraState
     {
-        public Vector3 RawPosition;
-        public Quaternion RawOrientation;
     }
 
     public sealed class CinemachineCore

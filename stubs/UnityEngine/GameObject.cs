@@ -25,7 +25,7 @@ namespace UnityEngine
 
         /// <summary>
         /// A new object is active at the root. Listing typeof(RectTransform) gives it a
-        /// RectTransform, as UI objects have; other types are added as components.
+        /// RectTransform, as UI objects have.
         /// </summary>
         public GameObject(string name, params Type[] components)
         {
@@ -35,14 +35,6 @@ namespace UnityEngine
             this.components.Add(transform);
             Host.objects.Add(this);
             Refresh();
-            foreach (Type type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
-            {
-                AddComponent(type);
-            }
-        }
-
-        public GameObject() : this("New Game Object")
-        {
         }
 
         public bool activeSelf

@@ -15,10 +15,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0f)
-        {
-        }
-
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
@@ -36,8 +32,6 @@ namespace UnityEngine
         {
             return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         }
-
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
         /// <summary>The unsigned angle in degrees, 0 to 180.</summary>
         public static float Angle(Vector3 from, Vector3 to)
@@ -100,11 +94,6 @@ namespace UnityEngine
 
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-        public override string ToString()
-        {
-            return FormattableString.Invariant($"({x:F2}, {y:F2})");
-        }
     }
 
     public struct Quaternion
@@ -132,11 +121,6 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z)
         {
             return Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1);
-        }
-
-        public static Quaternion Euler(Vector3 euler)
-        {
-            return Euler(euler.x, euler.y, euler.z);
         }
 
         public static Quaternion Inverse(Quaternion q)
@@ -181,11 +165,6 @@ namespace UnityEngine
         public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
         public override bool Equals(object other) { return other is Quaternion q && this == q; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2 ^ w.GetHashCode() >> 1; }
-
-        public override string ToString()
-        {
-            return FormattableString.Invariant($"({x:F5}, {y:F5}, {z:F5}, {w:F5})");
-        }
     }
 
     public struct Color
@@ -202,11 +181,6 @@ namespace UnityEngine
 
         public static Color red { get { return new Color(1, 0, 0); } }
         public static Color white { get { return new Color(1, 1, 1); } }
-
-        public override string ToString()
-        {
-            return FormattableString.Invariant($"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})");
-        }
     }
 
     public static class Mathf
@@ -235,11 +209,6 @@ namespace UnityEngine
         public static int Range(int min, int max)
         {
             return max <= min ? min : random.Next(min, max);
-        }
-
-        public static float Range(float min, float max)
-        {
-            return min + (float)random.NextDouble() * (max - min);
         }
     }
 

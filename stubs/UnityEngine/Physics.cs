@@ -20,13 +20,12 @@ namespace UnityEngine
     {
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public float mass { get; set; } = 1f;
         public Vector3 velocity { get; set; }
 
-        /// <summary>Changes the velocity by force / mass at once.</summary>
+        /// <summary>Changes the velocity by force at once (a mass of 1).</summary>
         public void AddForce(Vector3 force)
         {
-            velocity += force / mass;
+            velocity += force;
         }
     }
 
