@@ -44,6 +44,18 @@ public class GoogleAds : MonoBehaviour
         rewardBasedVideoAd.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
     }
 
+    void OnDestroy()
+    {
+        // The rewarded video outlives this object: release its handlers with it
+        RewardBasedVideoAd.Instance.OnAdRewarded -= this.HandleOnAdRewarded;
+        RewardBasedVideoAd.Instance.OnAdLoaded -= this.HandleRewardBasedVideoLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= this.HandleRewardBasedVideoOpened;
+        RewardBasedVideoAd.Instance.OnAdStarted -= this.HandleRewardBasedVideoStarted;
+        RewardBasedVideoAd.Instance.OnAdClosed -= this.HandleRewardBasedVideoClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= this.HandleRewardBasedVideoLeftApplication;
+    }
+
     private AdRequest CreateAdRequest()
     {
         return new AdRequest.Builder().Build();
@@ -154,6 +166,11 @@ public class GoogleAds : MonoBehaviour
                 break;
             default:
                 break;
+        }
+
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
         }
 
         // Create an interstitial.

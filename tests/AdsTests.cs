@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// RewardBasedVideoAd.Instance keeps every GoogleAds' handlers: all rewarded cases share one test.
+// RewardBasedVideoAd.Instance is shared by every GoogleAds: all rewarded cases share one test.
 public class AdsTests
 {
     [Fact]
@@ -20,6 +20,15 @@ public class AdsTests
         ads.ShowRewardedAds(); // both spent
         Assert.Equal(2, s.game.leftLives);
 
+        // a new GoogleAds in place of a destroyed one: the shared video rewards once
+        Object.Destroy(ads.gameObject);
+        Host.RunFrame(0.1f);
+        ads = s.Add<GoogleAds>("Ads");
+        Host.RunFrame(0.1f);
+        ads.RequestRewardedAds();
+        ads.ShowRewardedAds();
+        Assert.Equal(3, s.game.leftLives);
+
         BotType kept = Constants.BOT_TYPE;
         try
         {
@@ -27,7 +36,7 @@ public class AdsTests
             ads.RequestInterstitial();
             ads.RequestRewardedAds();
             ads.ShowRewardedAds();
-            Assert.Equal(2, s.game.leftLives);
+            Assert.Equal(3, s.game.leftLives);
         }
         finally
         {

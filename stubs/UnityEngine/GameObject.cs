@@ -152,6 +152,7 @@ namespace UnityEngine
             Refresh();
             foreach (Component component in components)
             {
+                (component as MonoBehaviour)?.Destroyed();
                 component.destroyed = true;
             }
             transform.Detach();

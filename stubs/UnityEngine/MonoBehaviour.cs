@@ -1,8 +1,9 @@
 // Stand-in for the Unity engine (not Unity's code): components, behaviours and the scripts' base
 // class with Unity's life cycle. Awake runs once, when the object is first active in the hierarchy;
 // OnEnable after it while enabled, and on each later enable or activation; OnDisable on disable or
-// deactivation, which also stops the object's coroutines; Start once before the first Update. The
-// magic methods are found by reflection, private or not.
+// deactivation, which also stops the object's coroutines; Start once before the first Update;
+// OnDestroy when an awoken behaviour or its object is destroyed. The magic methods are found by
+// reflection, private or not.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,7 +51,7 @@ namespace UnityEngine
         {
             if (this is MonoBehaviour behaviour)
             {
-                behaviour.Deactivated();
+                behaviour.Destroyed();
             }
             gameObject.components.Remove(this);
             base.DestroyNow();
@@ -158,6 +159,15 @@ namespace UnityEngine
                 Call("OnDisable");
             }
             StopAllCoroutines();
+        }
+
+        internal void Destroyed()
+        {
+            Deactivated();
+            if (awoken)
+            {
+                Call("OnDestroy");
+            }
         }
 
         internal override void EnabledChanged()
