@@ -36,7 +36,6 @@ public class GameManager : MonoBehaviour
 
     public delegate void OnRestartCounterChanged();
     public event OnRestartCounterChanged onRestartCounterChanged;
-    private int restartCounter;
     private Vector3 startPosition;
     private Quaternion startRotation;
 
@@ -64,12 +63,11 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts the restart, so listeners reset themselves, restores the start zones and puts the
+    /// Tells the listeners of the restart to reset themselves, restores the start zones and puts the
     /// player back where it started.
     /// </summary>
     public void RestartPlayer()
     {
-        restartCounter++;
         if (onRestartCounterChanged != null)
         {
             onRestartCounterChanged();
