@@ -14,8 +14,7 @@ public class CinematicTriggerForTesting : MonoBehaviour
                     GameManager.instance.cinematicTrigger.cinematicName = "Intro";
                     GameManager.instance.cinematicTrigger.PlayCinematic();
 
-                    var bc = GetComponent<BoxCollider>();
-                    bc.isTrigger = false;
+                    GetComponent<BoxCollider>().isTrigger = false;
                     break;
                 case TestCinematicHelperType.Picture:
                     break;

@@ -21,8 +21,6 @@ public class Cunj : MonoBehaviour
         {
             Debug.LogWarning("Nema zvuka za rusenje cunjeva");
 
-            BotClown bc = FindObjectOfType<BotClown>();
-
             GameManager.instance.MustComeAlertMe(GameManager.instance.GetSektorForRoom(myRoom), transform.parent.gameObject);
             this.transform.GetComponent<BoxCollider>().enabled = false;
 

@@ -41,7 +41,7 @@ public class Doorbeall : MonoBehaviour
 
     public void DingDong()
     {
-        if(soundOnInteract != null && soundOnInteract != null)
+        if(soundOnInteract != null)
 		    source.PlayOneShot(soundOnInteract);
 
         GameManager.instance.MustComeAlertMe(sektor, destObj);
