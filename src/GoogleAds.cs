@@ -68,27 +68,27 @@ public class GoogleAds : MonoBehaviour
 
     public void RequestRewardedAds()
     {
-        string device = string.Empty;
+        string adUnitId = string.Empty;
 
         switch (Constants.BOT_TYPE)
         {
             case BotType.Clown:
-                device = "YOUR_REWARDED_AD_UNIT_ID_CLOWN";
+                adUnitId = "YOUR_REWARDED_AD_UNIT_ID_CLOWN";
                 break;
             case BotType.Maid:
-                device = "YOUR_REWARDED_AD_UNIT_ID_MAID";
+                adUnitId = "YOUR_REWARDED_AD_UNIT_ID_MAID";
                 break;
             case BotType.Dino:
-                device = "YOUR_REWARDED_AD_UNIT_ID_CLOWN";
+                adUnitId = "YOUR_REWARDED_AD_UNIT_ID_CLOWN";
                 break;
             case BotType.Reeper:
-                device = "YOUR_REWARDED_AD_UNIT_ID_REEPER";
+                adUnitId = "YOUR_REWARDED_AD_UNIT_ID_REEPER";
                 break;
             default:
                 break;
         }
 
-        rewardBasedVideoAd.LoadAd(new AdRequest.Builder().Build(), device);
+        rewardBasedVideoAd.LoadAd(new AdRequest.Builder().Build(), adUnitId);
     }
 
     private void ShowRewardBasedAdd()
@@ -106,21 +106,21 @@ public class GoogleAds : MonoBehaviour
 
     private void RequestBanner()
     {
-        string device = string.Empty;
+        string adUnitId = string.Empty;
 
         switch (Constants.BOT_TYPE)
         {
             case BotType.Clown:
-                device = "YOUR_BANNER_AD_UNIT_ID";
+                adUnitId = "YOUR_BANNER_AD_UNIT_ID";
                 break;
             case BotType.Maid:
-                device = "YOUR_BANNER_AD_UNIT_ID";
+                adUnitId = "YOUR_BANNER_AD_UNIT_ID";
                 break;
             case BotType.Dino:
-                device = "YOUR_BANNER_AD_UNIT_ID";
+                adUnitId = "YOUR_BANNER_AD_UNIT_ID";
                 break;
             case BotType.Reeper:
-                device = "YOUR_BANNER_AD_UNIT_ID";
+                adUnitId = "YOUR_BANNER_AD_UNIT_ID";
                 break;
             default:
                 break;
@@ -132,7 +132,7 @@ public class GoogleAds : MonoBehaviour
         }
 
         // Create a smart banner at the top of the screen.
-        bannerView = new BannerView(device, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Top);
 
         // Register for ad events.
         bannerView.OnAdLoaded += this.HandleAdLoaded;
@@ -148,21 +148,21 @@ public class GoogleAds : MonoBehaviour
 
     public void RequestInterstitial()
     {
-        string device = string.Empty;
+        string adUnitId = string.Empty;
 
         switch (Constants.BOT_TYPE)
         {
             case BotType.Clown:
-                device = "YOUR_INTERSTITIAL_AD_UNIT_ID_CLOWN";
+                adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID_CLOWN";
                 break;
             case BotType.Maid:
-                device = "YOUR_INTERSTITIAL_AD_UNIT_ID_MAID";
+                adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID_MAID";
                 break;
             case BotType.Dino:
-                device = "YOUR_INTERSTITIAL_AD_UNIT_ID_CLOWN";
+                adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID_CLOWN";
                 break;
             case BotType.Reeper:
-                device = "YOUR_INTERSTITIAL_AD_UNIT_ID_REEPER";
+                adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID_REEPER";
                 break;
             default:
                 break;
@@ -174,7 +174,7 @@ public class GoogleAds : MonoBehaviour
         }
 
         // Create an interstitial.
-        interstitial = new InterstitialAd(device);
+        interstitial = new InterstitialAd(adUnitId);
 
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();

@@ -36,7 +36,7 @@ public class NewTriggersParent : MonoBehaviour
     /// </summary>
     public void Enter()
     {
-        bool forCheck = false;
+        bool anyInside = false;
         if (GameManager.instance.playerOrRc)
         {
             if (allChildTriggers.Count > 0)
@@ -45,17 +45,17 @@ public class NewTriggersParent : MonoBehaviour
                 {
                     if (allChildTriggers[i].meInside)
                     {
-                        forCheck = true;
+                        anyInside = true;
                     }
                 }
-                if (meInside != forCheck)
+                if (meInside != anyInside)
                 {
-                    meInside = forCheck;
+                    meInside = anyInside;
                     GameManager.instance.newAllModels.Enter(this);
                 }
                 else
                 {
-                    meInside = forCheck;
+                    meInside = anyInside;
                 }
             }
         }
@@ -67,18 +67,18 @@ public class NewTriggersParent : MonoBehaviour
                 {
                     if (allChildTriggers[i].rcInside)
                     {
-                        forCheck = true;
+                        anyInside = true;
                     }
                 }
-                if (rcInside != forCheck)
+                if (rcInside != anyInside)
                 {
-                    rcInside = forCheck;
+                    rcInside = anyInside;
                     GameManager.instance.newAllModels.Enter(this);
 
                 }
                 else
                 {
-                    rcInside = forCheck;
+                    rcInside = anyInside;
                 }
             }
         }
@@ -94,23 +94,23 @@ public class NewTriggersParent : MonoBehaviour
     /// </summary>
     public void Exit()
     {
-        bool forCheck = false;
+        bool anyInside = false;
         if (GameManager.instance.playerOrRc)
         {
             for (int i = 0; i < allChildTriggers.Count; i++)
             {
                 if (allChildTriggers[i].meInside)
                 {
-                    forCheck = true;
+                    anyInside = true;
                 }
             }
-            if (meInside != forCheck)
+            if (meInside != anyInside)
             {
-                meInside = forCheck;
+                meInside = anyInside;
             }
             else
             {
-                meInside = forCheck;
+                meInside = anyInside;
             }
         }
         else
@@ -119,17 +119,17 @@ public class NewTriggersParent : MonoBehaviour
             {
                 if (allChildTriggers[i].rcInside)
                 {
-                    forCheck = true;
+                    anyInside = true;
                 }
             }
-            rcInside = forCheck;
-            if (rcInside != forCheck)
+            rcInside = anyInside;
+            if (rcInside != anyInside)
             {
-                rcInside = forCheck;
+                rcInside = anyInside;
             }
             else
             {
-                rcInside = forCheck;
+                rcInside = anyInside;
             }
         }
     }

@@ -183,7 +183,7 @@ public class SecurityCamera : MonoBehaviour
 
         if (cam == idCam)
         {
-            int flag = (int)whatEffect;
+            int effectIndex = (int)whatEffect;
 
             //TV_VHS, - 0
             //TV_VCR, - 1
@@ -196,7 +196,7 @@ public class SecurityCamera : MonoBehaviour
                 fxs[i].enabled = false;
             }
             // Exactly one filter stays enabled. whatEffect must be 0 to 5.
-            fxs[flag].enabled = true;
+            fxs[effectIndex].enabled = true;
         }
     }
 }

@@ -64,14 +64,14 @@ public class TeleskopCamera : MonoBehaviour
             camera.enabled = true;
             camera.fieldOfView = 60;
             float timer = 0;
-            float time = 2.0f;
-            while (timer < time)
+            float duration = 2.0f;
+            while (timer < duration)
             {
                 yield return new WaitForEndOfFrame();
                 timer += Time.deltaTime;
                 // Lerping from the current value eases out. Once the timer passes 2 s, t reaches 1
                 // and the view lands exactly on 5.
-                camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, 5, timer / time);
+                camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, 5, timer / duration);
             }
 
             // Look control and the back button appear only after the zoom. Listeners are cleared
@@ -96,12 +96,12 @@ public class TeleskopCamera : MonoBehaviour
         cameraRotationControl.enabled = false;
         camera.fieldOfView = 5;
         float timer = 0;
-        float time = 1.0f;
-        while (timer < time)
+        float duration = 1.0f;
+        while (timer < duration)
         {
             yield return new WaitForEndOfFrame();
             timer += Time.deltaTime;
-            camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, 60, timer / time);
+            camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, 60, timer / duration);
         }
         playerHelper.controller.m_canMove = true;
         camera.enabled = false; 
