@@ -10,10 +10,6 @@ namespace Cinemachine
     {
         public enum Stage
         {
-            Body,
-            Aim,
-            Noise,
-            Finalize
         }
     }
 }

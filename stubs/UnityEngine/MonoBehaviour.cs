@@ -187,27 +187,16 @@ namespace UnityEngine
         /// Runs the named method up to its first yield now; the rest runs with the frames. As in
         /// Unity, nothing starts on an inactive object.
         /// </summary>
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return Start(methodName, (IEnumerator)Call(methodName));
-        }
-
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            return Start(null, routine);
-        }
-
-        private Coroutine Start(string name, IEnumerator routine)
+        public void StartCoroutine(string methodName)
         {
             if (!gameObject.live)
             {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + this.name + "' is inactive!");
-                return null;
+                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+                return;
             }
-            RunningCoroutine running = new RunningCoroutine(this, name, routine);
+            RunningCoroutine running = new RunningCoroutine(this, methodName, (IEnumerator)Call(methodName));
             coroutines.Add(running);
             running.Step();
-            return running.handle;
         }
 
         /// <summary>Stops only coroutines started by this name.</summary>
@@ -242,10 +231,6 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Coroutine
-    {
-    }
-
     /// <summary>
     /// One coroutine: null and WaitForEndOfFrame resume it the next frame, WaitForSeconds once
     /// that much frame time has passed.
@@ -254,7 +239,6 @@ namespace UnityEngine
     {
         internal readonly MonoBehaviour owner;
         internal readonly string name;
-        internal readonly Coroutine handle = new Coroutine();
         private readonly IEnumerator routine;
         private int resumeFrame;
         private double resumeTime;

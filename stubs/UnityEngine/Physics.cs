@@ -36,8 +36,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public Vector3 point;
-        public float distance;
 
         public Transform transform
         {
@@ -69,8 +67,6 @@ namespace UnityEngine
                     {
                         best = distance;
                         hitInfo.collider = box;
-                        hitInfo.distance = distance;
-                        hitInfo.point = origin + dir * distance;
                     }
                 }
             }

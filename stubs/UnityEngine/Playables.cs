@@ -9,7 +9,7 @@ namespace UnityEngine.Playables
         private bool playing;
 
         public double duration { get; set; }
-        public double time { get; set; }
+        private double time;
 
         public event Action<PlayableDirector> stopped;
 
